@@ -1,0 +1,8 @@
+using Mono.Cecil;
+
+namespace IronRebuilder.CodeReplacers;
+
+public interface ICodeReplacer
+{
+    void Replace(ModuleDefinition module);
+}

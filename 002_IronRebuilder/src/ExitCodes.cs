@@ -1,0 +1,8 @@
+namespace IronRebuilder;
+
+public enum ExitCodes
+{
+    Sucess,
+    Fail,
+    InvalidArgument
+}

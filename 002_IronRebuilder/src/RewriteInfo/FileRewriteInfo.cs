@@ -1,0 +1,3 @@
+namespace IronRebuilder.RewriteInfo;
+
+public record FileRewriteInfo(string Path, bool Rewrite);
