@@ -21,13 +21,13 @@ namespace IronRebuilder
             }
 
             // GenericEnum reports its messages through Console.WriteLine.
-            var replacer = new List<ICodeReplacer> { new GenericEnum(Console.WriteLine) };
+            var replacers = new List<ICodeReplacer> { new GenericEnum(Console.WriteLine) };
 
             // Every name in the semicolon-separated list becomes its own rewrite entry with
             // surrounding whitespace trimmed, so "a.dll; b.dll" yields two entries. An empty
             // segment, such as from a trailing semicolon, still becomes an entry with an empty
             // path.
-            if (!Core.Rebuild(processArgs.Value.Files.Split(';').Select(f => new FileRewriteInfo(f.Trim(), true)).ToArray(), replacer, processArgs.Value.StrongName))
+            if (!Core.Rebuild(processArgs.Value.Files.Split(';').Select(f => new FileRewriteInfo(f.Trim(), true)).ToArray(), replacers, processArgs.Value.StrongName))
                 return (int)ExitCodes.Fail;
 
             return (int)ExitCodes.Sucess;
